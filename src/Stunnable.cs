@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Platypus {
+    public class Stunnable : MonoBehaviour {
+        public bool IsStunned { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The engine's world is one for the whole process, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Platypus.Tests {
+    /// <summary>
+    /// Each test starts from an empty world and runs its frames through the stand-in engine.
+    /// </summary>
+    public abstract class World {
+        protected World() {
+            Host.Reset(null);
+        }
+
+        protected static void Frames(int count, params KeyCode[] held) {
+            for (int i = 0; i < count; i++) {
+                Host.Frame(held, new Dictionary<string, float>());
+            }
+        }
+
+        protected static void Frame(Dictionary<string, float> axes, params KeyCode[] held) {
+            Host.Frame(held, axes);
+        }
+
+        protected static GameObject Box(string name, float x, float y, float width, float height) {
+            var gameObject = new GameObject(name);
+            gameObject.transform.position = new Vector3(x, y, 0);
+            gameObject.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+            return gameObject;
+        }
+    }
+}
