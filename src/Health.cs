@@ -74,8 +74,8 @@ namespace Platypus {
                 SetMeterLevel();
                 SetAnimations();
 
-                // Further hits after death keep calling StartKill, since health is never clamped
-                // and the check runs on every accepted hit.
+                // Further hits after death call StartKill again, since health is never clamped;
+                // Killable kills only once.
                 if (health <= 0 && killable != null) {
                     killable.StartKill();
                 }

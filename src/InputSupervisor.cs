@@ -75,9 +75,7 @@ namespace Platypus {
                 if (!devices.ContainsKey(key)) {
                     String name = joysticks[i];
                     var map = GetJoystickMap(name, i);
-                    // The two-argument constructor is used, so DeviceIndex stays at the keyboard
-                    // value even for joysticks.
-                    var joystick = new InputDevice(key, map);
+                    var joystick = new InputDevice(key, map, i);
                     devices.Add(key, joystick);
                 }
             }

@@ -53,8 +53,11 @@ namespace Platypus
         /// </summary>
         public void StartKill()
         {
-            // isDead is not checked here, so a second call fires the trigger again. Callers should
-            // test IsDead first.
+            // A second call does nothing, so the death animation is not restarted.
+            if (isDead)
+            {
+                return;
+            }
             animator.SetTrigger("IsDead");
             isDead = true;
         }

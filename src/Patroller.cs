@@ -25,13 +25,8 @@ namespace Platypus {
 
         void FixedUpdate() {
             // Each detector is read only when its flag is set, but when a flag is set its
-            // component must exist.
-            if (UseEdgeDetector && edgeDetector.IsTouching) {
-                facing.TurnAround();
-            }
-            // Turning is applied once per check, so a wall and a ledge in the same step cancel
-            // each other out.
-            if (UseLedgeDetector && ledgeDetector.IsOnLedge) {
+            // component must exist. A wall and a ledge in the same step turn it once.
+            if ((UseEdgeDetector && edgeDetector.IsTouching) || (UseLedgeDetector && ledgeDetector.IsOnLedge)) {
                 facing.TurnAround();
             }
 

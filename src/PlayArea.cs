@@ -7,9 +7,9 @@ namespace Platypus {
     public class PlayArea : MonoBehaviour {
         public List<Portal> Portals;
         /// <summary>
-        /// Colour components run from 0 to 1, so values above 1 like these are clamped when used.
+        /// Colour components run from 0 to 1, so the 0-255 values are scaled down.
         /// </summary>
-        public Color BackgroundColor = new Color(122f, 164f, 203f);
+        public Color BackgroundColor = new Color(122f / 255f, 164f / 255f, 203f / 255f);
 
         private Bounds areaBounds;
 

@@ -25,6 +25,10 @@ namespace Platypus.Tests {
             Assert.Equal(0, health.MeterLevel.localScale.x);
             Assert.True(killable.IsDead);
             Assert.True(animator.GetBool("IsDead"));
+
+            Frames(PastInvincibility);
+            health.ApplyDamage(10);
+            Assert.False(animator.GetBool("IsDead"));
         }
 
         [Fact]

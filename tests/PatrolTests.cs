@@ -48,5 +48,13 @@ namespace Platypus.Tests {
             Assert.False(atLedge.FacingRight);
             Assert.True(inAir.FacingRight);
         }
+
+        [Fact]
+        public void TurnsOnceAtAWallOverALedge() {
+            Box("wall", 10.5f, 1, 1, 1.8f).layer = Ground;
+            Facing facing = Patroller(9.7f, 0);
+            Frames(5);
+            Assert.False(facing.FacingRight);
+        }
     }
 }
