@@ -1,3 +1,4 @@
+using Platypus.Example;
 using UnityEngine;
 using Xunit;
 
@@ -33,7 +34,7 @@ namespace Platypus.Tests {
 
         [Fact]
         public void KnockbackPushesAwayAndTheStrongestWins() {
-            var knockback = Box("player", 0, 0, 1, 1).AddComponent<Knockback>();
+            var knockback = Level.Box("player", 0, 0, 1, 1).AddComponent<Knockback>();
             knockback.Add(new Vector2(2, 0), 3);
             Assert.True(knockback.Max().x < 0);
 

@@ -1,3 +1,4 @@
+using Platypus.Example;
 using UnityEngine;
 using Xunit;
 
@@ -26,10 +27,10 @@ namespace Platypus.Tests {
 
         [Fact]
         public void PickupFillsOneMatchingBagOnce() {
-            GameObject player = Box("player", 0, 0, 1, 1);
+            GameObject player = Level.Box("player", 0, 0, 1, 1);
             var first = player.AddComponent<GoodieBag>();
             var second = player.AddComponent<GoodieBag>();
-            GameObject coin = Box("coin", 0, 0, 1, 1);
+            GameObject coin = Level.Box("coin", 0, 0, 1, 1);
             coin.GetComponent<BoxCollider2D>().isTrigger = true;
             coin.AddComponent<Pickup>().DestroyOnPickup = false;
 

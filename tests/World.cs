@@ -23,12 +23,5 @@ namespace Platypus.Tests {
         protected static void Frame(Dictionary<string, float> axes, params KeyCode[] held) {
             Host.Frame(held, axes);
         }
-
-        protected static GameObject Box(string name, float x, float y, float width, float height) {
-            var gameObject = new GameObject(name);
-            gameObject.transform.position = new Vector3(x, y, 0);
-            gameObject.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
-            return gameObject;
-        }
     }
 }
