@@ -10,7 +10,7 @@ namespace Platypus.Tests {
             map.Right = new[] { KeyCode.RightArrow };
             map.Up = new[] { KeyCode.UpArrow };
             map.Use = new[] { KeyCode.X };
-            map.HorizontalAxis = new[] { "first", "second" };
+            map.HorizontalAxis = new[] { "first", "second", "third" };
             map.VerticalAxis = new[] { "vertical" };
             map.invertY = true;
             return map;
@@ -19,7 +19,7 @@ namespace Platypus.Tests {
         [Fact]
         public void DeviceReadsKeysOverAxesAndInvertsOnlyTheAxis() {
             var device = new InputDevice("pad", Map());
-            var axes = new Dictionary<string, float> { { "first", 0 }, { "second", 0.5f }, { "vertical", 0.7f } };
+            var axes = new Dictionary<string, float> { { "first", 0 }, { "second", 0.5f }, { "third", -0.3f }, { "vertical", 0.7f } };
 
             Frame(axes);
             Assert.Equal(0.5f, device.GetHorizontalAxis());

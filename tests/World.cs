@@ -14,9 +14,9 @@ namespace Platypus.Tests {
             Host.Reset(null);
         }
 
-        protected static void Frames(int count, params KeyCode[] held) {
+        protected static void Frames(int count) {
             for (int i = 0; i < count; i++) {
-                Host.Frame(held, new Dictionary<string, float>());
+                Host.Frame(new KeyCode[0], new Dictionary<string, float>());
             }
         }
 
