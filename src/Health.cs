@@ -50,9 +50,9 @@ namespace Platypus {
                 // disagrees with Facing.
                 bool meterIsFacingRight = Meter.transform.localScale.x < 0;
 
-                if (!enemyIsFacingRight && !meterIsFacingRight) {
+                if (!enemyIsFacingRight && meterIsFacingRight) {
                     FlipMeter();
-                } else if (enemyIsFacingRight && meterIsFacingRight) {
+                } else if (enemyIsFacingRight && !meterIsFacingRight) {
                     FlipMeter();
                 }
             }

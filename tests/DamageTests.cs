@@ -11,10 +11,15 @@ namespace Platypus.Tests {
             var entity = new GameObject("enemy");
             var animator = entity.AddComponent<Animator>();
             var killable = entity.AddComponent<Killable>();
+            var facing = entity.AddComponent<Facing>();
             var health = entity.AddComponent<Health>();
             health.Meter = new GameObject("meter");
             health.MeterLevel = new GameObject("level").transform;
             Frames(PastInvincibility);
+            Assert.True(health.Meter.transform.localScale.x < 0);
+            facing.TurnAround();
+            Frames(1);
+            Assert.True(health.Meter.transform.localScale.x > 0);
 
             health.ApplyDamage(60);
             health.ApplyDamage(60);
