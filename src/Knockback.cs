@@ -39,11 +39,11 @@ namespace Platypus
         /// </param>
         public void Add(Vector2 source, float magnitude)
         {
-            Vector2 sourceCentre = collider.bounds.center;
+            Vector2 centre = collider.bounds.center;
             // The direction points from the source towards this collider's centre, away from the
             // hit. If the source is at the centre, normalized gives zero and only the jitter
             // remains.
-            Vector2 direction = (sourceCentre - source).normalized;
+            Vector2 direction = (centre - source).normalized;
             // The jitter is added after normalizing, so the length is no longer exactly 1. For
             // example, (0,1) with jitter 0.05 and magnitude 10 gives a force of (0.5,10).
             direction.x += Random.Range(-0.1f, 0.1f);
