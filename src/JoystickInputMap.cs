@@ -41,10 +41,10 @@ namespace Platypus {
 
         private static KeyCode[] Buttons(int deviceIndex, params int[] buttons) {
             // KeyCode joystick names count from 1, so device 0 maps to "Joystick1Button…".
-            int playerIndex = deviceIndex + 1;
+            int joystickNumber = deviceIndex + 1;
             var list = new List<KeyCode>();
             foreach (int buttonIndex in buttons) {
-                var keyString = "Joystick" + playerIndex + "Button" + buttonIndex;
+                var keyString = "Joystick" + joystickNumber + "Button" + buttonIndex;
                 // Enum.Parse throws when no KeyCode has the built name.
                 var key = (KeyCode) Enum.Parse(typeof(KeyCode), keyString);
                 list.Add(key);
