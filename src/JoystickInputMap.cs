@@ -20,23 +20,23 @@ namespace Platypus {
         }
 
         private static InputMap CreateXbox(int deviceIndex) {
-            var gameMap = ScriptableObject.CreateInstance<InputMap>();
+            var map = ScriptableObject.CreateInstance<InputMap>();
             // Start answers to button 9 or 16, which means the Jump button can also join a player.
-            gameMap.Start = Buttons(deviceIndex, 9, 16);
-            gameMap.HorizontalAxis = new String[] { "joy_" + deviceIndex + "_axis_0" };
-            gameMap.VerticalAxis = new String[] { "joy_" + deviceIndex + "_axis_1" };
+            map.Start = Buttons(deviceIndex, 9, 16);
+            map.HorizontalAxis = new String[] { "joy_" + deviceIndex + "_axis_0" };
+            map.VerticalAxis = new String[] { "joy_" + deviceIndex + "_axis_1" };
 
-            gameMap.Left = Buttons(deviceIndex, 7);
-            gameMap.Right = Buttons(deviceIndex, 8);
-            gameMap.Jump = Buttons(deviceIndex, 16);
-            gameMap.Duck = Buttons(deviceIndex, 6);
-            gameMap.Run = Buttons(deviceIndex, 18);
-            gameMap.Use = Buttons(deviceIndex, 19);
-            gameMap.GroundPound = Buttons(deviceIndex, 14);
+            map.Left = Buttons(deviceIndex, 7);
+            map.Right = Buttons(deviceIndex, 8);
+            map.Jump = Buttons(deviceIndex, 16);
+            map.Duck = Buttons(deviceIndex, 6);
+            map.Run = Buttons(deviceIndex, 18);
+            map.Use = Buttons(deviceIndex, 19);
+            map.GroundPound = Buttons(deviceIndex, 14);
 
-            gameMap.invertY = true;
+            map.invertY = true;
 
-            return gameMap;
+            return map;
         }
 
         private static KeyCode[] Buttons(int deviceIndex, params int[] buttons) {

@@ -7,18 +7,18 @@ namespace Platypus {
     public static class KeyboardInputMap {
 
         public static InputMap Create() {
-            var gameMap = ScriptableObject.CreateInstance<InputMap>();
+            var map = ScriptableObject.CreateInstance<InputMap>();
             // Space both joins a player and jumps.
-            gameMap.Start = new KeyCode[] { KeyCode.Return, KeyCode.Space };
-            gameMap.Left = new KeyCode[] { KeyCode.LeftArrow };
-            gameMap.Right = new KeyCode[] { KeyCode.RightArrow };
-            gameMap.Jump = new KeyCode[] { KeyCode.UpArrow, KeyCode.Space };
-            gameMap.Duck = new KeyCode[] { KeyCode.DownArrow };
-            gameMap.Run = new KeyCode[] { KeyCode.V };
-            gameMap.Use = new KeyCode[] { KeyCode.X };
+            map.Start = new KeyCode[] { KeyCode.Return, KeyCode.Space };
+            map.Left = new KeyCode[] { KeyCode.LeftArrow };
+            map.Right = new KeyCode[] { KeyCode.RightArrow };
+            map.Jump = new KeyCode[] { KeyCode.UpArrow, KeyCode.Space };
+            map.Duck = new KeyCode[] { KeyCode.DownArrow };
+            map.Run = new KeyCode[] { KeyCode.V };
+            map.Use = new KeyCode[] { KeyCode.X };
             // Down is bound to both Duck and GroundPound.
-            gameMap.GroundPound = new KeyCode[] { KeyCode.DownArrow };
-            return gameMap;
+            map.GroundPound = new KeyCode[] { KeyCode.DownArrow };
+            return map;
         }
     }
 }
