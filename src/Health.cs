@@ -45,14 +45,14 @@ namespace Platypus {
 
         public void MaintainMeterDirection() {
             if (facing != null) {
-                bool enemyIsFacingRight = facing.FacingRight;
+                bool entityIsFacingRight = facing.FacingRight;
                 // A negative x scale means the meter faces right, so it flips whenever it
                 // disagrees with Facing.
                 bool meterIsFacingRight = Meter.transform.localScale.x < 0;
 
-                if (!enemyIsFacingRight && meterIsFacingRight) {
+                if (!entityIsFacingRight && meterIsFacingRight) {
                     FlipMeter();
-                } else if (enemyIsFacingRight && !meterIsFacingRight) {
+                } else if (entityIsFacingRight && !meterIsFacingRight) {
                     FlipMeter();
                 }
             }
