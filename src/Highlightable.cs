@@ -30,8 +30,7 @@ namespace Platypus {
 
         public void Off() {
             foreach (var spriteRenderer in sprites) {
-                Color originalColor = originalColors[spriteRenderer.gameObject.GetInstanceID()];
-                spriteRenderer.color = originalColor;
+                spriteRenderer.color = originalColors[spriteRenderer.gameObject.GetInstanceID()];
             }
         }
     }

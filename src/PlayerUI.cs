@@ -27,8 +27,7 @@ namespace Platypus {
         public void SetValue(string key, int value) {
             // Keys without a matching widget are ignored.
             if (playerUIValues.ContainsKey(key)) {
-                PlayerUIValue playerUIValue = playerUIValues[key];
-                playerUIValue.SetValue(value);
+                playerUIValues[key].SetValue(value);
             }
         }
         public void SetSelectedItem(InventoryItem item) {

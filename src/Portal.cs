@@ -11,8 +11,7 @@ namespace Platypus {
         /// Hands the move to GameSupervisor with the destination scene, area and portal names.
         /// </summary>
         public override void Activate(GameObject player) {
-            GameSupervisor gameSupervisor = GameSupervisor.GetInstance();
-            gameSupervisor.MovePlayerToPortal(player.GetComponent<Player>(), ToScene, ToPlayArea, ToPortal);
+            GameSupervisor.GetInstance().MovePlayerToPortal(player.GetComponent<Player>(), ToScene, ToPlayArea, ToPortal);
         }
 
         void OnDrawGizmos() {
